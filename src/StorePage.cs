@@ -158,7 +158,7 @@ public class StorePage : MonoBehaviour {
         onTimeclick = false;
         if (purchase.productId == "com.cyrivo.sniperduty3d.noads")
         {           
-          PlayerPrefs.SetString(gameConfigs.NoAdsDone, "true");           
+          PlayerPrefs.SetString(GameEnums.NoAdsDone, "true");           
           NAdsBuyBtn.gameObject.SetActive(false);
         }
         
