@@ -84,6 +84,9 @@ public class GameWin : MonoBehaviour
 		retryBtn = GameObject.Find("RetryBtn").guiTexture;
 		retryBtn.pixelInset = new Rect(0,0,Screen.width/8.5f,Screen.width/10.5f);
 
+		nextLevelBtn = GameObject.Find("NextLevelBtn").guiTexture;
+		fbBtn = GameObject.Find("FaceBook").guiTexture;
+
 		iTween.FadeTo(levelCompletBg.gameObject, iTween.Hash("alpha", 1, "time", .8f, "delay", .1f, "easetype", "easeOutQuint"));
 		iTween.ScaleTo(levelCompletBg.gameObject, iTween.Hash("x", 0, "y", 0, "time", .8f, "delay", .1f, "easetype", "easeOutQuint"));
 
@@ -98,8 +101,6 @@ public class GameWin : MonoBehaviour
 		iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", .4f, "delay", 1f, "esetype", "easeOutQuint"));
 		iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", .4f, "delay", 1.1f, "esetype", "easeOutQuint"));
 		iTween.MoveTo(retryBtn.gameObject, iTween.Hash("x", _retryPos.x, "y", _retryPos.y, "time", .4f, "delay", 0.9f, "esetype", "easeOutQuint"));
-		// nextLevelBtn is never looked up in this class, so this line and the click test on it
-		// depend on the field being set elsewhere.
 		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x", _nextBtnPos.x, "y", _nextBtnPos.y, "time", .5f, "delay", 0.8f, "esetype", "easeOutQuint", "onComplete", "animDone", "onCompleteTarget", gameObject));
 
 
@@ -152,9 +153,9 @@ public class GameWin : MonoBehaviour
 
 		if (retryBtn.GetScreenRect().Contains(position)) 
 		{
-			// Retry loads the already advanced level number directly, without going through the
-			// Loading scene.
-			Application.LoadLevel("level"+Status.currentlevel);
+			// Retry loads the level just won directly, without going through the Loading scene;
+			// Start has already advanced currentlevel past it.
+			Application.LoadLevel("level"+(Status.currentlevel-1));
 		}
 
 		if (homeBtn.GetScreenRect().Contains(position)) 
@@ -164,6 +165,7 @@ public class GameWin : MonoBehaviour
 
 		if (fbBtn.GetScreenRect().Contains(position)) 
 		{
+			GameConfigs2015.shareNew();
 		}
 
 	}

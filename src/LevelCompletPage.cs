@@ -265,7 +265,7 @@ public class LevelCompletPage : MonoBehaviour
 		
 		if (moregameBtn.GetScreenRect().Contains(position)) 
 		{
-			
+			Application.OpenURL("market://search?q=pub:Example Studio");
 		}
 		
 		

@@ -126,9 +126,9 @@ public class MenuPage : MonoBehaviour {
 	
 	void Update()
 		{	
-			// GetMouseButton is true on every held frame, so one press can reach MovingControls
-			// many times; input is ignored while the more-games view is open.
-			if(Input.GetMouseButton(0) && WebViewTest.ismoreGamesShowing == false)
+			// Only the frame the press goes down counts, so one press reaches MovingControls once;
+			// input is ignored while the more-games view is open.
+			if(Input.GetMouseButtonDown(0) && WebViewTest.ismoreGamesShowing == false)
 			{
 				MovingControls(Input.mousePosition);
 			}

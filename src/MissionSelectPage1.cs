@@ -106,7 +106,7 @@ public class MissionSelectPage1 : MonoBehaviour
         Invoke("ShowAd", 0.3f);
         // This array needs one entry per mission. The scroll handlers index it without a bounds
         // check, so it must stay as long as totalMissions.
-        missionPosArray = new float[] { 0.36f, -1.64f, -2.64f, -3.64f, -4.64f, -5.64f, -6.64f, -7.64f, -8.64f, -9.64f, -10.64f, -11.64f };
+        missionPosArray = new float[] { 0.36f, -0.64f, -1.64f, -2.64f, -3.64f, -4.64f, -5.64f, -6.64f, -7.64f, -8.64f, -9.64f, -10.64f };
         levels = GameObject.Find("Levels") as GameObject;
         // Stores the strip's resting position, which the entry tween at the end of Start moves it
         // to.
@@ -673,72 +673,84 @@ public class MissionSelectPage1 : MonoBehaviour
 		if (M1.GetScreenRect().Contains(position))
 		{
 			Loading.levelName = "level" + 1;
+			Status.currentlevel = 1;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M2.GetScreenRect().Contains(position) && M2.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 2;
+			Status.currentlevel = 2;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M3.GetScreenRect().Contains(position) && M3.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 3;
+			Status.currentlevel = 3;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M4.GetScreenRect().Contains(position) && M4.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 4;
+			Status.currentlevel = 4;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M5.GetScreenRect().Contains(position) && M5.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 5;
+			Status.currentlevel = 5;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M6.GetScreenRect().Contains(position) && M6.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 6;
+			Status.currentlevel = 6;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M7.GetScreenRect().Contains(position) && M7.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 7;
+			Status.currentlevel = 7;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M8.GetScreenRect().Contains(position) && M8.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 8;
+			Status.currentlevel = 8;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M9.GetScreenRect().Contains(position) && M9.gameObject.activeInHierarchy && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 9;
+			Status.currentlevel = 9;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M10.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (GameEnums.TotalUnlockedMissions) >= 10 && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 10;
+			Status.currentlevel = 10;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M11.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (GameEnums.TotalUnlockedMissions) >= 11 && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 11;
+			Status.currentlevel = 11;
 			Application.LoadLevel ("Loading");
 		}
 		else
 		if (M12.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (GameEnums.TotalUnlockedMissions) >= 12 && !lock2.gameObject.activeInHierarchy)
 		{
 			Loading.levelName = "level" + 12;
+			Status.currentlevel = 12;
 			Application.LoadLevel ("Loading");
 		}
     }

@@ -164,12 +164,8 @@ public class StorePage : MonoBehaviour {
         
         if (purchase.productId == "com.cyrivo.sniperduty3d.unlockallgunsandlevels")
         {   
-            PlayerPrefs.SetInt("archerylocks", 15);
-            PlayerPrefs.SetInt("bow2buy", 1);
-            PlayerPrefs.SetInt("bow3buy", 1);
-            PlayerPrefs.SetInt("bow4buy", 1);
-            PlayerPrefs.SetInt("bow5buy", 1);
-            PlayerPrefs.SetInt("bow6buy", 1);
+            PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, 12);
+            PlayerPrefs.SetInt(GameEnums.unlockdGuns, 5);
             levelandGunUnlockBuyBtn.gameObject.SetActive(false);
         }
 
@@ -202,12 +198,8 @@ public class StorePage : MonoBehaviour {
             } 
             if (purchase.productId == "com.cyrivo.sniperduty3d.unlockallgunsandlevels")
             {   
-                PlayerPrefs.SetInt("archerylocks", 15);
-                PlayerPrefs.SetInt("bow2buy", 1);
-                PlayerPrefs.SetInt("bow3buy", 1);
-                PlayerPrefs.SetInt("bow4buy", 1);
-                PlayerPrefs.SetInt("bow5buy", 1);
-                PlayerPrefs.SetInt("bow6buy", 1);
+                PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, 12);
+                PlayerPrefs.SetInt(GameEnums.unlockdGuns, 5);
             
             }            
         }

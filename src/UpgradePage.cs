@@ -204,6 +204,8 @@ public class UpgradePage : MonoBehaviour {
 		_ScrollPrewBtnPos = ScrollPrewBtn.transform.position;
 		guiControl.buttoncalculations(ScrollPrewBtn.gameObject.guiTexture.pixelInset.width, ScrollPrewBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
 		ScrollPrewBtn.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
+		// The first gun has no earlier gun, so the previous button starts hidden.
+		ScrollPrewBtn.gameObject.SetActive(false);
 
 		// The staggered delays (0.5 to 1.2 s) bring the elements in one after another. The target
 		// positions are the ones captured above, so this must run after them.
@@ -330,8 +332,7 @@ public class UpgradePage : MonoBehaviour {
 			clickCount++;
 			ScrollNextBtn.gameObject.SetActive(true);
 
-			// At x == 0 the strip is already on the first gun and does not move. clickCount has
-			// still been increased by then.
+			// At x == 0 the strip is already on the first gun and does not move.
 			if(Guns.transform.position.x != 0)
 			{
 				if(clickCount == 0)
