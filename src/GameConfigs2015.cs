@@ -6,6 +6,7 @@ public class GameConfigs2015 {
 	/// Asks the Android activity to share the game.
 	/// </summary>
 	public static void shareNew () {
-		new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("shareNew");
+		using (AndroidJavaClass activity = new AndroidJavaClass("com.example.passmsg.MainActivity"))
+			activity.CallStatic("shareNew");
 	}
 }

@@ -93,15 +93,15 @@ public class GameWin : MonoBehaviour
 		iTween.FadeTo(boardBg.gameObject, iTween.Hash("alpha", 1, "time", .8f, "delay", .1f, "easetype", "easeOutQuint"));
 		iTween.ScaleTo(boardBg.gameObject, iTween.Hash("x", 0, "y", 0, "time", .8f, "delay", .1f, "easetype", "easeOutQuint"));
 
-		iTween.MoveTo(charactor.gameObject, iTween.Hash("x", _charactorPos.x, "y", _charactorPos.y, "time", .4f, "delay", 0.8f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(scoreTexts.gameObject, iTween.Hash("x", _scoreTextsPos.x, "y", _scoreTextsPos.y, "time", .4f, "delay", 0.8f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(innerBg.gameObject, iTween.Hash("x", _innerBgPos.x, "y", _innerBgPos.y, "time", .4f, "delay", 0.8f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "time", .4f, "delay", 0.5f, "esetype", "easeOutQuint"));
+		iTween.MoveTo(charactor.gameObject, iTween.Hash("x", _charactorPos.x, "y", _charactorPos.y, "time", .4f, "delay", 0.8f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(scoreTexts.gameObject, iTween.Hash("x", _scoreTextsPos.x, "y", _scoreTextsPos.y, "time", .4f, "delay", 0.8f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(innerBg.gameObject, iTween.Hash("x", _innerBgPos.x, "y", _innerBgPos.y, "time", .4f, "delay", 0.8f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "time", .4f, "delay", 0.5f, "easetype", "easeOutQuint"));
 
-		iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", .4f, "delay", 1f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", .4f, "delay", 1.1f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(retryBtn.gameObject, iTween.Hash("x", _retryPos.x, "y", _retryPos.y, "time", .4f, "delay", 0.9f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x", _nextBtnPos.x, "y", _nextBtnPos.y, "time", .5f, "delay", 0.8f, "esetype", "easeOutQuint", "onComplete", "animDone", "onCompleteTarget", gameObject));
+		iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", .4f, "delay", 1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", .4f, "delay", 1.1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(retryBtn.gameObject, iTween.Hash("x", _retryPos.x, "y", _retryPos.y, "time", .4f, "delay", 0.9f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x", _nextBtnPos.x, "y", _nextBtnPos.y, "time", .5f, "delay", 0.8f, "easetype", "easeOutQuint", "onComplete", "animDone", "onCompleteTarget", gameObject));
 
 
 		//for next level

@@ -69,6 +69,7 @@ public class LevelCompletPage : MonoBehaviour
 		// This Java call runs on every invocation, whether or not an ad was shown.
 		AndroidJavaClass obj1 = new AndroidJavaClass("com.example.passmsg.MainActivity");
 		obj1.CallStatic("GPLUS","true");
+		obj1.Dispose();
 	}
  
  
@@ -189,18 +190,18 @@ public class LevelCompletPage : MonoBehaviour
 
 
 		// Bonus text is never moved off screen, so this tween targets the spot it already holds.
-		iTween.MoveTo(bonusText.gameObject, iTween.Hash("x", _bonusTextPos.x, "y", _bonusTextPos.y, "time", .4f, "delay", 0.8f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(mission.gameObject, iTween.Hash("x", _missionPos.x, "y", _missionPos.y, "time", .4f, "delay", 0.5f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(complete.gameObject, iTween.Hash("x", _CompletePos.x, "y", _CompletePos.y, "time", .4f, "delay", 0.5f, "esetype", "easeOutQuint"));
+		iTween.MoveTo(bonusText.gameObject, iTween.Hash("x", _bonusTextPos.x, "y", _bonusTextPos.y, "time", .4f, "delay", 0.8f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(mission.gameObject, iTween.Hash("x", _missionPos.x, "y", _missionPos.y, "time", .4f, "delay", 0.5f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(complete.gameObject, iTween.Hash("x", _CompletePos.x, "y", _CompletePos.y, "time", .4f, "delay", 0.5f, "easetype", "easeOutQuint"));
 		// Delays stagger the entrance: titles at 0.5s, bonus and next at 0.8s, retry 0.9s, home
 		// 1s, more 1.1s, stars 1.2s.
-		iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", .4f, "delay", 1f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", .4f, "delay", 1.1f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(retryBtn.gameObject, iTween.Hash("x", _retryPos.x, "y", _retryPos.y, "time", .4f, "delay", 0.9f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x", _nextBtnPos.x, "y", _nextBtnPos.y, "time", .5f, "delay", 0.8f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(star1.gameObject, iTween.Hash("x", _Star1Pos.x, "y", _Star1Pos.y, "time", .4f, "delay", 1.2f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(star2.gameObject, iTween.Hash("x", _Star2Pos.x, "y", _Star2Pos.y, "time", .4f, "delay", 1.2f, "esetype", "easeOutQuint"));
-		iTween.MoveTo(star3.gameObject, iTween.Hash("x", _Star3Pos.x, "y", _Star3Pos.y, "time", .4f, "delay", 1.2f, "esetype", "easeOutQuint"));
+		iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", .4f, "delay", 1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", .4f, "delay", 1.1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(retryBtn.gameObject, iTween.Hash("x", _retryPos.x, "y", _retryPos.y, "time", .4f, "delay", 0.9f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x", _nextBtnPos.x, "y", _nextBtnPos.y, "time", .5f, "delay", 0.8f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(star1.gameObject, iTween.Hash("x", _Star1Pos.x, "y", _Star1Pos.y, "time", .4f, "delay", 1.2f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(star2.gameObject, iTween.Hash("x", _Star2Pos.x, "y", _Star2Pos.y, "time", .4f, "delay", 1.2f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(star3.gameObject, iTween.Hash("x", _Star3Pos.x, "y", _Star3Pos.y, "time", .4f, "delay", 1.2f, "easetype", "easeOutQuint"));
 		Invoke("foradd",1.6f);	
 	
 		// Advanced once here; retry below subtracts 1 to reload the level just finished.

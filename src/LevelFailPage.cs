@@ -39,6 +39,7 @@ public class LevelFailPage : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass ("com.example.passmsg.MainActivity");
 		string newmsg = "true";
 		jc.CallStatic ("GPLUS",newmsg);
+		jc.Dispose();
 		
 	}
 
@@ -94,10 +95,10 @@ public class LevelFailPage : MonoBehaviour {
 		boardBg.pixelInset = new Rect(0,0,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		// Animating
-		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time", 0.4,"delay",1,"esetype", "easeOutQuint"));
-		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",_retryPos.y,"time", 0.4,"delay",0.9,"esetype", "easeOutQuint"));
-		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time", 0.4,"delay",0.9,"esetype", "easeOutQuint"));
-		iTween.MoveTo(text.gameObject,iTween.Hash("x",_textPos.x,"y",_textPos.y,"time", 0.4,"delay",0.9,"esetype", "easeOutQuint"));
+		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time", 0.4,"delay",1,"easetype", "easeOutQuint"));
+		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",_retryPos.y,"time", 0.4,"delay",0.9,"easetype", "easeOutQuint"));
+		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time", 0.4,"delay",0.9,"easetype", "easeOutQuint"));
+		iTween.MoveTo(text.gameObject,iTween.Hash("x",_textPos.x,"y",_textPos.y,"time", 0.4,"delay",0.9,"easetype", "easeOutQuint"));
 		
 		Invoke("foradd",1.5f);
 	}

@@ -252,10 +252,10 @@ public class MissionSelectPage1 : MonoBehaviour
         ScrollPrewBtn.gameObject.SetActive(false);
         // The delays stagger the entry. The strip moves first at 0.8 s, more games at 1.1 s, and
         // back and home at 1.2 s, each move taking 0.4 s.
-        iTween.MoveTo(levels.gameObject, iTween.Hash("x", _levelsPos.x, "y", _levelsPos.y, "time", 0.4, "delay", 0.8, "esetype", "easeOutQuint"));
-        iTween.MoveTo(mGamesBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", 0.4, "delay", 1.1, "esetype", "easeOutQuint"));
-        iTween.MoveTo(backBtn.gameObject, iTween.Hash("x", _backPos.x, "y", _backPos.y, "time", 0.4, "delay", 1.2, "esetype", "easeOutQuint"));
-        iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", 0.4, "delay", 1.2, "esetype", "easeOutQuint"));
+        iTween.MoveTo(levels.gameObject, iTween.Hash("x", _levelsPos.x, "y", _levelsPos.y, "time", 0.4, "delay", 0.8, "easetype", "easeOutQuint"));
+        iTween.MoveTo(mGamesBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", 0.4, "delay", 1.1, "easetype", "easeOutQuint"));
+        iTween.MoveTo(backBtn.gameObject, iTween.Hash("x", _backPos.x, "y", _backPos.y, "time", 0.4, "delay", 1.2, "easetype", "easeOutQuint"));
+        iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", 0.4, "delay", 1.2, "easetype", "easeOutQuint"));
        
        
 }

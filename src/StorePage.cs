@@ -107,14 +107,14 @@ public class StorePage : MonoBehaviour {
 
         iTween.ScaleTo(boardBg.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.8f, "delay", 0.1, "easetype", "easeOutQuint"));
       
-        iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
+        iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
 
-        iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", 0.4, "delay", 1, "esetype", "easeOutQuint"));
-        iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", 0.4, "delay", 1.1, "esetype", "easeOutQuint"));
-        iTween.MoveTo(backBtn.gameObject, iTween.Hash("x", _backPos.x, "y", _backPos.y, "time", 0.4, "delay", 1.2, "esetype", "easeOutQuint"));
+        iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x", _homePos.x, "y", _homePos.y, "time", 0.4, "delay", 1, "easetype", "easeOutQuint"));
+        iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x", _morePos.x, "y", _morePos.y, "time", 0.4, "delay", 1.1, "easetype", "easeOutQuint"));
+        iTween.MoveTo(backBtn.gameObject, iTween.Hash("x", _backPos.x, "y", _backPos.y, "time", 0.4, "delay", 1.2, "easetype", "easeOutQuint"));
 
-        iTween.MoveTo(NoAdsBg.gameObject, iTween.Hash("x", _noAdsBuyBgPos.x, "y", _noAdsBuyBgPos.y, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
-        iTween.MoveTo(LevelsAnGunsBg.gameObject, iTween.Hash("x", _uLockLevelsAndGunsBuyBgPos.x, "y", _uLockLevelsAndGunsBuyBgPos.y, "time", 0.4, "delay", 0.7, "esetype", "easeOutQuint"));
+        iTween.MoveTo(NoAdsBg.gameObject, iTween.Hash("x", _noAdsBuyBgPos.x, "y", _noAdsBuyBgPos.y, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
+        iTween.MoveTo(LevelsAnGunsBg.gameObject, iTween.Hash("x", _uLockLevelsAndGunsBuyBgPos.x, "y", _uLockLevelsAndGunsBuyBgPos.y, "time", 0.4, "delay", 0.7, "easetype", "easeOutQuint"));
 
         checkLocks();
 

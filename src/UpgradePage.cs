@@ -209,15 +209,15 @@ public class UpgradePage : MonoBehaviour {
 
 		// The staggered delays (0.5 to 1.2 s) bring the elements in one after another. The target
 		// positions are the ones captured above, so this must run after them.
-		iTween.MoveTo(title.gameObject ,iTween.Hash("x",_titlePos.x,"y",_titlePos.y,"time",0.4,"delay",0.5,"esetype","easeOutQuint") );
-		iTween.MoveTo(homeBtn.gameObject ,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time",0.4,"delay",1,"esetype","easeOutQuint") );
-		iTween.MoveTo(moregameBtn.gameObject ,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint") );
-		iTween.MoveTo(backBtn.gameObject ,iTween.Hash("x",_backPos.x,"y",_backPos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint") );
-		iTween.MoveTo(nextBtn.gameObject ,iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint") );
-		iTween.MoveTo(Guns.gameObject ,iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint") );
-		iTween.MoveTo(ScrollNextBtn.gameObject ,iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint") );
-		iTween.MoveTo(healthBar.gameObject ,iTween.Hash("x",_healthBarPos.x,"y",_healthBarPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint") );
-		iTween.MoveTo(m.gameObject ,iTween.Hash("x",_healthProgBarPos.x,"y",_healthProgBarPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint") );
+		iTween.MoveTo(title.gameObject ,iTween.Hash("x",_titlePos.x,"y",_titlePos.y,"time",0.4,"delay",0.5,"easetype","easeOutQuint") );
+		iTween.MoveTo(homeBtn.gameObject ,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time",0.4,"delay",1,"easetype","easeOutQuint") );
+		iTween.MoveTo(moregameBtn.gameObject ,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
+		iTween.MoveTo(backBtn.gameObject ,iTween.Hash("x",_backPos.x,"y",_backPos.y,"time",0.4,"delay",1.2,"easetype","easeOutQuint") );
+		iTween.MoveTo(nextBtn.gameObject ,iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.4,"delay",1.2,"easetype","easeOutQuint") );
+		iTween.MoveTo(Guns.gameObject ,iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
+		iTween.MoveTo(ScrollNextBtn.gameObject ,iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
+		iTween.MoveTo(healthBar.gameObject ,iTween.Hash("x",_healthBarPos.x,"y",_healthBarPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
+		iTween.MoveTo(m.gameObject ,iTween.Hash("x",_healthProgBarPos.x,"y",_healthProgBarPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
 
 
 		// Only the first gun's info panel is shown at start, to match clickCount == 0.

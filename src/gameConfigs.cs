@@ -12,6 +12,7 @@ public class gameConfigs : MonoBehaviour {
 	/// Tells the Android activity to hide the G+ bar; the pages show it again with "true".
 	/// </summary>
 	public void hideGplusBar () {
-		new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("GPLUS", "false");
+		using (AndroidJavaClass activity = new AndroidJavaClass("com.example.passmsg.MainActivity"))
+			activity.CallStatic("GPLUS", "false");
 	}
 }

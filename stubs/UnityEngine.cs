@@ -352,7 +352,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>The Android activity is a device part: each call is printed.</summary>
-	public class AndroidJavaClass
+	public class AndroidJavaClass : IDisposable
 	{
 		readonly string className;
 
@@ -364,6 +364,11 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args)
 		{
 			Debug.Log("Android " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+		}
+
+		/// <summary>The stand-in holds no Java reference, so there is nothing to release.</summary>
+		public void Dispose()
+		{
 		}
 	}
 
