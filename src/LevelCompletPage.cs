@@ -157,7 +157,6 @@ public class LevelCompletPage : MonoBehaviour
 
 		nextLevelBtn = GameObject.Find("NextLevelBtn").guiTexture;
 		_nextBtnPos = nextLevelBtn.transform.position;
-		_nextBtnPos = nextLevelBtn.transform.position;
 		// Shifted one screen width right, so it enters from the right.
 		nextLevelBtn.transform.position = new Vector3(_nextBtnPos.x+1f,_nextBtnPos.y, _nextBtnPos.z);
 		guiControl.buttoncalculations(nextLevelBtn.gameObject.guiTexture.pixelInset.width,nextLevelBtn.gameObject.guiTexture.pixelInset.height,1280,480);

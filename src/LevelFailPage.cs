@@ -37,8 +37,7 @@ public class LevelFailPage : MonoBehaviour {
 		// Runs on every call, whether or not an ad was shown, and needs the Android Java class to
 		// exist, so it fails outside an Android build.
 		AndroidJavaClass jc = new AndroidJavaClass ("com.example.passmsg.MainActivity");
-		string newmsg = "true";
-		jc.CallStatic ("GPLUS",newmsg);
+		jc.CallStatic ("GPLUS","true");
 		jc.Dispose();
 		
 	}

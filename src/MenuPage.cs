@@ -103,11 +103,11 @@ public class MenuPage : MonoBehaviour {
 		// Seeds defaults only on first run, so saved progress is never reset.
 		if(PlayerPrefs.HasKey(GameEnums.TotalUnlockedMissions)==false)
 		{
-		PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, int.Parse("1"));
+		PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, 1);
 		}
 		if(PlayerPrefs.HasKey(GameEnums.unlockdGuns)==false)
 		{
-		PlayerPrefs.SetInt(GameEnums.unlockdGuns, int.Parse("1"));
+		PlayerPrefs.SetInt(GameEnums.unlockdGuns, 1);
 		}
 		// Set on every menu visit, so health is back at 100 before each new game.
 		PlayerPrefs.SetFloat(GameEnums.playerHealth, 100);

@@ -107,7 +107,7 @@ public class MissionSelectPage1 : MonoBehaviour
         // This array needs one entry per mission. The scroll handlers index it without a bounds
         // check, so it must stay as long as totalMissions.
         missionPosArray = new float[] { 0.36f, -0.64f, -1.64f, -2.64f, -3.64f, -4.64f, -5.64f, -6.64f, -7.64f, -8.64f, -9.64f, -10.64f };
-        levels = GameObject.Find("Levels") as GameObject;
+        levels = GameObject.Find("Levels");
         // Stores the strip's resting position, which the entry tween at the end of Start moves it
         // to.
         _levelsPos = levels.transform.position;
@@ -593,29 +593,25 @@ public class MissionSelectPage1 : MonoBehaviour
     void MovingControls(Vector2 position)
     {
        
-        Rect back = backBtn.GetScreenRect();
-        if (back.Contains(position))
+        if (backBtn.GetScreenRect().Contains(position))
         {
 			// The fade starts at once and the scene loads 0.4 s later, giving the fade time to
 			// play. A "BgFadeObj" object with a BgFade component is required.
 			GameObject.Find ("BgFadeObj").GetComponent<BgFade> ().FadeOut ();
 			Invoke("LoadOnBack",0.4f);
         }
-        Rect home = homeBtn.GetScreenRect();
-        if (home.Contains(position))
+        if (homeBtn.GetScreenRect().Contains(position))
         {
 			GameObject.Find ("BgFadeObj").GetComponent<BgFade> ().FadeOut ();
 			Invoke("LoadOnMenu",0.4f);
         }
-        Rect moreGames = mGamesBtn.GetScreenRect();
-        if (moreGames.Contains(position))
+        if (mGamesBtn.GetScreenRect().Contains(position))
         {
             // This opens the store's search for the publisher's apps through the market: URI
             // scheme, which needs a store app on the device that handles it.
             Application.OpenURL("market://search?q=pub:Example Publisher");
         }
-        Rect scrollPrew = ScrollPrewBtn.GetScreenRect();
-        if (scrollPrew.Contains(position))
+        if (ScrollPrewBtn.GetScreenRect().Contains(position))
         {
             // The rect is tested even while the button is hidden, so this active check is what
             // stops taps on a hidden button.
@@ -627,8 +623,7 @@ public class MissionSelectPage1 : MonoBehaviour
 
                 // Any step back leaves at least one page ahead, so the next button is shown again.
                 ScrollNextBtn.gameObject.SetActive(true);
-                Vector3 levelsPos = levels.transform.position;
-                if (levelsPos.x != 0)
+                if (levels.transform.position.x != 0)
                 {
                     if(clickCount==0)
                        ScrollPrewBtn.gameObject.SetActive(false);
@@ -639,8 +634,7 @@ public class MissionSelectPage1 : MonoBehaviour
                 }
             }
         }
-        Rect scrollNext = ScrollNextBtn.GetScreenRect();
-        if (scrollNext.Contains(position))
+        if (ScrollNextBtn.GetScreenRect().Contains(position))
         {
             if (ScrollNextBtn.gameObject.activeInHierarchy)
             {

@@ -46,7 +46,7 @@ public class SettingPage : MonoBehaviour {
 		// buttoncalculations is fed this texture's own inset size with 1280 and 480; the next line
 		// reads ydashval and zval it leaves behind, so the two lines must stay in this order and
 		// adjacent.
-		guiControl.buttoncalculations((title.gameObject.guiTexture.pixelInset.width),(title.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height,1280,480);
 		// Both width and height are Screen.width divided by a factor, so the image keeps its
 		// proportion when only the screen width changes.
 		title.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
@@ -65,7 +65,7 @@ public class SettingPage : MonoBehaviour {
 		OBMENOLogoScreen.transform.position=new Vector3(_obmenoLogoPos.x,_obmenoLogoPos.y,_obmenoLogoPos.z);
 		
 		#region ScaleController
-		guiControl.buttoncalculations((OBMENOLogoScreen.gameObject.guiTexture.pixelInset.width),(OBMENOLogoScreen.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(OBMENOLogoScreen.gameObject.guiTexture.pixelInset.width,OBMENOLogoScreen.gameObject.guiTexture.pixelInset.height,1280,480);
 		OBMENOLogoScreen.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 	
@@ -78,7 +78,7 @@ public class SettingPage : MonoBehaviour {
 		
 		backBtn.transform.position=new Vector3(_backPos.x,_backPos.y - 1 ,_backPos.z);
 		#region ScaleController
-		guiControl.buttoncalculations((backBtn.gameObject.guiTexture.pixelInset.width),(backBtn.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(backBtn.gameObject.guiTexture.pixelInset.width,backBtn.gameObject.guiTexture.pixelInset.height,1280,480);
 		backBtn.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 	
@@ -91,7 +91,7 @@ public class SettingPage : MonoBehaviour {
 		
 		homeBtn.transform.position=new Vector3(_homePos.x, _homePos.y + 1,_homePos.z);
 		#region ScaleController
-		guiControl.buttoncalculations((homeBtn.gameObject.guiTexture.pixelInset.width),(homeBtn.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(homeBtn.gameObject.guiTexture.pixelInset.width,homeBtn.gameObject.guiTexture.pixelInset.height,1280,480);
 		homeBtn.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 	
@@ -105,7 +105,7 @@ public class SettingPage : MonoBehaviour {
 		
 		moregameBtn.transform.position=new Vector3(_moreGamesPos.x, _moreGamesPos.y - 1,_moreGamesPos.z);
 		#region ScaleController
-		guiControl.buttoncalculations((moregameBtn.gameObject.guiTexture.pixelInset.width),(moregameBtn.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(moregameBtn.gameObject.guiTexture.pixelInset.width,moregameBtn.gameObject.guiTexture.pixelInset.height,1280,480);
 		moregameBtn.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 			
@@ -118,7 +118,7 @@ public class SettingPage : MonoBehaviour {
 		
 		soundBtn.transform.position=new Vector3(_soundPos.x, _soundPos.y +1 ,_soundPos.z);
 		#region ScaleController
-		guiControl.buttoncalculations((soundBtn.gameObject.guiTexture.pixelInset.width),(soundBtn.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(soundBtn.gameObject.guiTexture.pixelInset.width,soundBtn.gameObject.guiTexture.pixelInset.height,1280,480);
 		soundBtn.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 	
@@ -133,13 +133,13 @@ public class SettingPage : MonoBehaviour {
 
 		menuScreenButtonStrip=GameObject.Find("menuButtonStrip").guiTexture;
 		#region ScaleController
-		guiControl.buttoncalculations((menuScreenButtonStrip.gameObject.guiTexture.pixelInset.width),(menuScreenButtonStrip.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(menuScreenButtonStrip.gameObject.guiTexture.pixelInset.width,menuScreenButtonStrip.gameObject.guiTexture.pixelInset.height,1280,480);
 		menuScreenButtonStrip.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 		downStrip=GameObject.Find("downStrip").guiTexture;
 		
 		#region ScaleController
-		guiControl.buttoncalculations((downStrip.gameObject.guiTexture.pixelInset.width),(downStrip.gameObject.guiTexture.pixelInset.height),1280,480);
+		guiControl.buttoncalculations(downStrip.gameObject.guiTexture.pixelInset.width,downStrip.gameObject.guiTexture.pixelInset.height,1280,480);
 		downStrip.pixelInset = new Rect(0,0, Screen.width /guiControl.ydashval, Screen.width / guiControl.zval);
 		#endregion
 	
