@@ -67,9 +67,9 @@ public class LevelCompletPage : MonoBehaviour
 		}
 		
 		// This Java call runs on every invocation, whether or not an ad was shown.
-		AndroidJavaClass obj1 = new AndroidJavaClass("com.example.passmsg.MainActivity");
-		obj1.CallStatic("GPLUS","true");
-		obj1.Dispose();
+		AndroidJavaClass activity = new AndroidJavaClass("com.example.passmsg.MainActivity");
+		activity.CallStatic("GPLUS","true");
+		activity.Dispose();
 	}
  
  

@@ -108,11 +108,11 @@ public class UpgradePage : MonoBehaviour {
 
 		healthProgBar = GameObject.Find("bar").guiTexture;
 
-		GameObject m =GameObject.Find("healthProgressBar");
-		_healthProgBarPos =  m.transform.position;
+		GameObject healthProgressBar =GameObject.Find("healthProgressBar");
+		_healthProgBarPos =  healthProgressBar.transform.position;
 		// The bar is placed one viewport unit above its saved position, and the tween below brings
 		// it back.
-		m.transform.position = new Vector3(_healthProgBarPos.x ,_healthProgBarPos.y+1,_healthProgBarPos.z);
+		healthProgressBar.transform.position = new Vector3(_healthProgBarPos.x ,_healthProgBarPos.y+1,_healthProgBarPos.z);
 		// The health bars use ScaleController and not guiControl.
 		SetToScaleController(healthProgBar);
 
@@ -217,7 +217,7 @@ public class UpgradePage : MonoBehaviour {
 		iTween.MoveTo(Guns.gameObject ,iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
 		iTween.MoveTo(ScrollNextBtn.gameObject ,iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
 		iTween.MoveTo(healthBar.gameObject ,iTween.Hash("x",_healthBarPos.x,"y",_healthBarPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
-		iTween.MoveTo(m.gameObject ,iTween.Hash("x",_healthProgBarPos.x,"y",_healthProgBarPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
+		iTween.MoveTo(healthProgressBar.gameObject ,iTween.Hash("x",_healthProgBarPos.x,"y",_healthProgBarPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint") );
 
 
 		// Only the first gun's info panel is shown at start, to match clickCount == 0.
