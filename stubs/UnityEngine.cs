@@ -268,7 +268,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return 0.02f; } }
 	}
 
-	/// <summary>A tap from the host: the button goes down on one frame and is held on the next.</summary>
+	/// <summary>A tap from the host: the button goes down on one frame.</summary>
 	public static class Input
 	{
 		public static Vector3 mousePosition { get { return PlayerLoop.mousePosition; } }
@@ -276,11 +276,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button)
 		{
 			return button == 0 && PlayerLoop.frame == PlayerLoop.pressFrame;
-		}
-
-		public static bool GetMouseButton(int button)
-		{
-			return button == 0 && (PlayerLoop.frame == PlayerLoop.pressFrame || PlayerLoop.frame == PlayerLoop.pressFrame + 1);
 		}
 	}
 
